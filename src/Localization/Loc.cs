@@ -51,12 +51,14 @@ public static class Loc
             // This must come before ContentControl. A HeaderedContentControl is also a
             // ContentControl, so with the order reversed its Header would never be translated.
             case HeaderedContentControl { Header: string h } hc: hc.Header = T(h); break;
-            // MenuItem, Button and other content-only controls keep their text in Content.
+            // Button and other content-only controls keep their text in Content.
             case ContentControl { Content: string c } cc: cc.Content = T(c); break;
             // Only the placeholder is translated; a TextBox's Text is user input and stays as it
             // is.
             case TextBox { PlaceholderText: { Length: > 0 } p } tb: tb.PlaceholderText = T(p); break;
             case HeaderedItemsControl { Header: string h } hi: hi.Header = T(h); break;
+            // MenuItem keeps its text in Header and is neither of the two above.
+            case HeaderedSelectingItemsControl { Header: string h } hs: hs.Header = T(h); break;
         }
 
         // Tooltips and context menus are outside the logical tree, so they are handled for every
