@@ -1,5 +1,6 @@
 using SshKa.App.Files;
 using SshKa.App.Models;
+using SshKa.App.Storage;
 
 namespace SshKa.App.Tests;
 
@@ -12,11 +13,12 @@ public class RemoteFileSystemTests
     private static SessionItem Session(AuthKind auth) => new()
     {
         Host = Setting("HOST"), Port = int.Parse(Setting("PORT")), Username = Setting("USER"), Auth = auth,
-        Password = auth == AuthKind.Password ? Setting("PASSWORD") : "", KeyPath = Setting("KEY"),
+        Password = auth == AuthKind.Password ? Setting("PASSWORD") : "", KeyPath = auth == AuthKind.Key ? Setting("KEY") : "",
     };
 
-    private static async Task<IRemoteFileSystem> Connect(IRemoteFileSystem fs)
+    private static async Task<IRemoteFileSystem> Connect(TransferProtocol protocol, AuthKind auth)
     {
+        IRemoteFileSystem fs = protocol == TransferProtocol.Scp ? new ScpFileSystem(Session(auth)) : new SftpFileSystem(Session(auth));
         await fs.ConnectAsync();
         return fs;
     }
@@ -27,10 +29,12 @@ public class RemoteFileSystemTests
         public void Report(TransferProgress value) => Add(value);
     }
 
-    [Fact]
-    public async Task Upload_list_rename_chmod_download_and_delete_a_folder()
+    [Theory]
+    [InlineData(TransferProtocol.Sftp)]
+    [InlineData(TransferProtocol.Scp)]
+    public async Task Upload_list_rename_chmod_download_and_delete_a_folder(TransferProtocol protocol)
     {
-        using var fs = await Connect(new SftpFileSystem(Session(AuthKind.Key)));
+        using var fs = await Connect(protocol, AuthKind.Key);
         var name = "job-" + Guid.NewGuid().ToString("N");
         var local = Directory.CreateTempSubdirectory("sshka-up").FullName;
         var folder = Path.Combine(local, name);
@@ -70,7 +74,7 @@ public class RemoteFileSystemTests
     [Fact]
     public async Task Password_login_starts_in_the_home_directory()
     {
-        using var fs = await Connect(new SftpFileSystem(Session(AuthKind.Password)));
+        using var fs = await Connect(TransferProtocol.Sftp, AuthKind.Password);
 
         Assert.Equal("/home/" + Setting("USER"), await fs.HomeAsync());
     }
@@ -78,11 +82,40 @@ public class RemoteFileSystemTests
     [Fact]
     public async Task Sftp_refuses_special_permission_bits()
     {
-        using var fs = await Connect(new SftpFileSystem(Session(AuthKind.Key)));
+        using var fs = await Connect(TransferProtocol.Sftp, AuthKind.Key);
         var home = await fs.HomeAsync();
 
         var error = await Assert.ThrowsAsync<NotSupportedException>(() => fs.ChangePermissionsAsync(home, 0b100_111_101_101));
 
         Assert.Equal("Special permissions (setuid, setgid, sticky) can only be changed in SCP mode", error.Message);
+    }
+
+    [Fact]
+    public async Task Scp_keeps_special_bits_and_odd_names()
+    {
+        using var fs = await Connect(TransferProtocol.Scp, AuthKind.Key);
+        var folder = Directory.CreateDirectory(Path.Combine(Directory.CreateTempSubdirectory("sshka-odd").FullName, "it's a dir")).FullName;
+        File.WriteAllText(Path.Combine(folder, "run me"), "#!/bin/sh");
+        var home = await fs.HomeAsync();
+
+        await fs.UploadAsync(folder, home, new Reports());
+        var uploaded = (await fs.ListAsync(home)).Single(e => e.Name == "it's a dir");
+        await fs.ChangePermissionsAsync(uploaded.FullPath + "/run me", 0b100_111_101_101);
+        var file = Assert.Single(await fs.ListAsync(uploaded.FullPath));
+        await fs.DeleteAsync(uploaded);
+
+        Assert.Equal(("run me", 0b100_111_101_101), (file.Name, file.Permissions));
+        Assert.DoesNotContain(await fs.ListAsync(home), e => e.Name == "it's a dir");
+    }
+
+    [Fact]
+    public async Task Scp_command_failure_gives_the_exit_code_and_error_output()
+    {
+        using var fs = await Connect(TransferProtocol.Scp, AuthKind.Key);
+        var missing = new RemoteEntry("missing", await fs.HomeAsync() + "/missing", false, 0, DateTime.Now, 0);
+
+        var error = await Assert.ThrowsAsync<InvalidOperationException>(() => fs.DeleteAsync(missing));
+
+        Assert.StartsWith("The command exited with code 1\nrm: ", error.Message);
     }
 }
