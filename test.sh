@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 
 if [ ! -x /usr/sbin/sshd ]; then
     apt-get update
-    apt-get install -y openssh-server
+    DEBIAN_FRONTEND=noninteractive apt-get install -y openssh-server
 fi
 
 # A local test account with a password and an authorized key.
@@ -17,9 +17,7 @@ id "$user" >/dev/null 2>&1 || useradd -m -s /bin/bash "$user"
 echo "$user:$password" | chpasswd
 ssh-keygen -q -t ed25519 -N '' -f "$dir/host_key"
 ssh-keygen -q -t ed25519 -N '' -f "$dir/client_key"
-home=$(getent passwd "$user" | cut -d: -f6)
-install -d -m 700 -o "$user" -g "$user" "$home/.ssh"
-install -m 600 -o "$user" -g "$user" "$dir/client_key.pub" "$home/.ssh/authorized_keys"
+chmod 755 "$dir"
 
 port=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 cat > "$dir/sshd_config" <<CONFIG
@@ -30,6 +28,8 @@ PidFile $dir/sshd.pid
 UsePAM no
 PasswordAuthentication yes
 PubkeyAuthentication yes
+AuthorizedKeysFile $dir/client_key.pub
+StrictModes no
 Subsystem sftp internal-sftp
 CONFIG
 mkdir -p /run/sshd
@@ -39,9 +39,10 @@ for _ in $(seq 50); do [ -s "$dir/sshd.pid" ] && break; sleep 0.1; done
 export SSHKA_TEST_HOST=127.0.0.1 SSHKA_TEST_PORT=$port SSHKA_TEST_USER=$user \
        SSHKA_TEST_PASSWORD=$password SSHKA_TEST_KEY=$dir/client_key
 if [ "${1:-}" = --server ]; then
-    echo "sshd pid $(cat "$dir/sshd.pid"), log $dir/sshd.log"
+    echo "# stop it with: kill $(cat "$dir/sshd.pid"); its log: $dir/sshd.log"
     env | grep ^SSHKA_TEST_ | sed 's/^/export /'
     exit 0
 fi
 trap 'kill "$(cat "$dir/sshd.pid")"; rm -rf "$dir"' EXIT
+dotnet build example
 dotnet test tests/SshKa.App.Tests
